@@ -1,0 +1,301 @@
+using System;
+using OpenWire.Attributes;
+using System.ComponentModel;
+using System.Drawing.Design;
+using System.Windows.Forms;
+using Vcl.Native;
+using OpenWire.Proxy;
+using Vcl;
+using Ixvotix;
+using Ixvotix.Native;
+using Ixvotix.Basic;
+using Ixvotix.PlugComponents;
+using Ixvotix.Basic.Native;
+using Ixvotix.UserLabBasic;
+using Ixvotix.UserLabBasic.Native;
+
+namespace Ixvotix.UserLabBasic
+{
+    /// <summary>
+    /// Label element whose text arrives through the OpenWire InputPin; it wraps the native
+    /// TULExternalLabelElement class.
+    /// </summary>
+    [TypeConverter(typeof( Vcl.VCLCopmonentConverter  ))]
+    [Description("Component element drawing external text label.")]
+    [ToolboxItem( false)]
+    public class ExternalLabelElement : Ixvotix.UserLabBasic.BasicLabelElement 
+    {
+        OpenWire.Proxy.SinkPin __m_VCL_InputPin = null;
+        /// <summary>
+        /// Returns text type 1 so the base class treats this label's text as externally supplied.
+        /// </summary>
+        protected override int GetIntTextType()
+        {
+            int tempVar1 = 1;
+            return tempVar1;
+        }
+
+        /// <summary>
+        /// Exposed in the OpenWire category so designers can wire it and serializers can save it.
+        /// </summary>
+        [Description("The text input pin of the component.")]
+        [Category("OpenWire")]
+        [Browsable(true)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
+        public OpenWire.Proxy.SinkPin InputPin
+        {
+            get
+            {
+                OpenWire.Proxy.SinkPin tempVar2 = __m_VCL_InputPin;
+                return tempVar2;
+            }
+            set
+            {
+                // The setter does not keep the given pin. It builds a new SinkPin named InputPin
+                // from the value and registers that new pin.
+                __m_VCL_InputPin = new OpenWire.Proxy.SinkPin( this, "InputPin", value);
+                OpenWire.Proxy.Pin.OWPinRegister(InputPin);
+                return;
+            }
+        }
+
+        /// <summary>
+        /// Registers this class's pin before the base pins; the unregister method removes them in
+        /// the same order.
+        /// </summary>
+        public override void _VCL_RegisterPins()
+        {
+            OpenWire.Proxy.Pin.OWPinRegister(InputPin);
+            base._VCL_RegisterPins();
+            return;
+        }
+
+        public override void _VCL_UnRegisterPins()
+        {
+            OpenWire.Proxy.Pin.OWPinDeleted(InputPin);
+            base._VCL_UnRegisterPins();
+            return;
+        }
+
+        public override void VCL_DestroyIntStorge()
+        {
+            base.VCL_DestroyIntStorge();
+            return;
+        }
+
+        public override void MakeVCLInstance( bool FromAddRange)
+        {
+            if( m_InUpdate == 0 )
+            {
+                _VCL_InitializeDefaults( false, false );
+                if( FromAddRange == false )
+                    VCL_DestroyIntStorge();
+                return;
+            }
+            return;
+        }
+
+        /// <summary>
+        /// Creates and registers a fresh InputPin on every call, including repeat calls from
+        /// MakeVCLInstance, and replaces the field each time.
+        /// </summary>
+        protected void _VCL_InitializeDefaults( bool FormInitSection, bool Opened)
+        {
+            Ixvotix.UserLabBasic.Native.TULExternalLabelElement._LoagVCLLibrary_();
+            if( Opened == false )
+            {
+                byte tempVar1;
+                if( ( m_FromDesignMode == false ) && ( m_InUpdate != 0 ) )
+                    tempVar1 = 0;
+                else
+                    tempVar1 = 1;
+                OpenVcl( "TULExternalLabelElement", FormInitSection, tempVar1 != 0 );
+            }
+            if( this.Get_VCL_Handle() != 0 )
+            {
+                bool tempVar2 = fInInit;
+                // Copies the native Caption into Text while fInInit is saved and then restored.
+                Text = Vcl.Native.Access.VCL_GetStringProperty( this.Get_VCL_Handle(), "Caption" );
+                fInInit = tempVar2;
+            }
+            // The pin is created after the native handle is read, and before the base setup, which
+            // may register pins.
+            __m_VCL_InputPin = new OpenWire.Proxy.SinkPin( this, "InputPin");
+OpenWire.Proxy.Pin.OWPinRegister(InputPin);
+            base._VCL_InitializeDefaults(FormInitSection, true);
+            return;
+        }
+
+        /// <summary>
+        /// m_InUpdate blocks MakeVCLInstance while the constructor runs; if init fails, the base is
+        /// disposed in the finally block.
+        /// </summary>
+        public ExternalLabelElement( System.ComponentModel.IComponent root, bool FormInitSection, bool unused) :
+            base( root, FormInitSection, false )
+        {
+            bool __snapshotFlag003 = false;
+            try
+            {
+                m_InUpdate = m_InUpdate + 1;
+                byte tempVar4;
+                if( root != null )
+                    tempVar4 = 1;
+                else
+                    tempVar4 = 0;
+                _VCL_InitializeDefaults( tempVar4 != 0, true);
+                m_InUpdate = m_InUpdate - 1;
+                __snapshotFlag003 = true;
+            }
+            finally
+            {
+                if( __snapshotFlag003 == false )
+                    base.Dispose(true);
+            }
+            return;
+        }
+
+        public ExternalLabelElement( System.ComponentModel.IComponent root, bool FormInitSection) :
+            base( root, FormInitSection, false )
+        {
+            bool __snapshotFlag005 = false;
+            try
+            {
+                m_InUpdate = m_InUpdate + 1;
+                byte tempVar6;
+                if( root != null )
+                    tempVar6 = 1;
+                else
+                    tempVar6 = 0;
+                _VCL_InitializeDefaults( tempVar6 != 0, false);
+                m_InUpdate = m_InUpdate - 1;
+                __snapshotFlag005 = true;
+            }
+            finally
+            {
+                if( __snapshotFlag005 == false )
+                    base.Dispose(true);
+            }
+            return;
+        }
+
+        /// <summary>
+        /// FormInitSection is passed through unchanged, and the update counter is not raised.
+        /// </summary>
+        public ExternalLabelElement( bool FormInitSection) :
+            base( FormInitSection )
+        {
+            bool __snapshotFlag008 = false;
+            try
+            {
+                _VCL_InitializeDefaults( FormInitSection, false);
+                __snapshotFlag008 = true;
+            }
+            finally
+            {
+                if( __snapshotFlag008 == false )
+                    base.Dispose(true);
+            }
+            return;
+        }
+
+        public ExternalLabelElement( System.ComponentModel.IComponent root) :
+            base( root )
+        {
+            bool __snapshotFlag010 = false;
+            try
+            {
+                m_InUpdate = m_InUpdate + 1;
+                byte tempVar11;
+                if( root != null )
+                    tempVar11 = 1;
+                else
+                    tempVar11 = 0;
+                _VCL_InitializeDefaults( tempVar11 != 0, false);
+                m_InUpdate = m_InUpdate - 1;
+                __snapshotFlag010 = true;
+            }
+            finally
+            {
+                if( __snapshotFlag010 == false )
+                    base.Dispose(true);
+            }
+            return;
+        }
+
+        /// <summary>
+        /// The int argument is ignored; the base gets 100, and the native instance is taken as
+        /// already open.
+        /// </summary>
+        public ExternalLabelElement( int unused) :
+            base( 100 )
+        {
+            bool __snapshotFlag013 = false;
+            try
+            {
+                _VCL_InitializeDefaults( false, true);
+                __snapshotFlag013 = true;
+            }
+            finally
+            {
+                if( __snapshotFlag013 == false )
+                    base.Dispose(true);
+            }
+            return;
+        }
+
+        public ExternalLabelElement() :
+            base( 100 )
+        {
+            bool __snapshotFlag015 = false;
+            try
+            {
+                _VCL_InitializeDefaults( false, false);
+                __snapshotFlag015 = true;
+            }
+            finally
+            {
+                if( __snapshotFlag015 == false )
+                    base.Dispose(true);
+            }
+            return;
+        }
+
+        /// <summary>
+        /// Returns early when the object is already disposed, so the pin is never deleted twice.
+        /// </summary>
+        void __Dispose()
+        {
+            if( m_IsDisposed )
+                return;
+            // The pin is unregistered from OpenWire before it is disposed.
+            OpenWire.Proxy.Pin.OWPinDeleted(InputPin);
+            System.IDisposable disp001 = __m_VCL_InputPin as System.IDisposable;
+            if( disp001 != null ){
+                disp001.Dispose();
+                disp001 = null;
+            }
+            return;
+        }
+
+        /// <summary>
+        /// base.Dispose(true) runs in a finally block, so the base is released even if pin cleanup
+        /// throws.
+        /// </summary>
+        protected override void Dispose( bool disposing)
+        {
+            if( disposing )
+            {
+                try
+                {
+                    __Dispose();
+                }
+                finally
+                {
+                    base.Dispose(true);
+                }
+            }
+            else
+                base.Dispose(false);
+        }
+    }
+}

@@ -1,0 +1,215 @@
+using OpenWire.Attributes;
+using System.ComponentModel;
+using System.Drawing.Design;
+using System.Windows.Forms;
+using Vcl.Native;
+using OpenWire.Proxy;
+using Vcl;
+using Ixvotix;
+using Ixvotix.Native;
+using Ixvotix.Basic;
+using Ixvotix.PlugComponents;
+using Ixvotix.Basic.Native;
+using Ixvotix.UserLabBasic;
+using Ixvotix.UserLabBasic.Native;
+
+namespace Ixvotix.UserLabBasic
+{
+    /// <summary>
+    /// Element that draws a time label by wrapping the native TULTimeLabelElement class; it is
+    /// hidden from the toolbox.
+    /// </summary>
+    [ToolboxItem( false)]
+    [Description("Component element drawing time label.")]
+    [TypeConverter(typeof( Vcl.VCLCopmonentConverter  ))]
+    public class TimeLabelElement : Ixvotix.UserLabBasic.BasicLabelElement 
+    {
+        public override void VCL_DestroyIntStorge()
+        {
+            base.VCL_DestroyIntStorge();
+            return;
+        }
+
+        /// <summary>
+        /// Does nothing while a constructor holds m_InUpdate above zero; otherwise it opens the
+        /// instance and, outside AddRange, releases internal storage.
+        /// </summary>
+        public override void MakeVCLInstance( bool FromAddRange)
+        {
+            if( m_InUpdate == 0 )
+            {
+                _VCL_InitializeDefaults( false, false );
+                if( FromAddRange == false )
+                    VCL_DestroyIntStorge();
+                return;
+            }
+            return;
+        }
+
+        /// <summary>
+        /// The native library must load before OpenVcl names TULTimeLabelElement; pass Opened as
+        /// true only when the instance already exists.
+        /// </summary>
+        protected void _VCL_InitializeDefaults( bool FormInitSection, bool Opened)
+        {
+            Ixvotix.UserLabBasic.Native.TULTimeLabelElement._LoagVCLLibrary_();
+            if( Opened == false )
+            {
+                byte tempVar1;
+                // The open flag is false only for a run-time construction that is still in
+                // progress.
+                if( ( m_FromDesignMode == false ) && ( m_InUpdate != 0 ) )
+                    tempVar1 = 0;
+                else
+                    tempVar1 = 1;
+                OpenVcl( "TULTimeLabelElement", FormInitSection, tempVar1 != 0 );
+            }
+            if( this.Get_VCL_Handle() != 0 )
+            {
+                bool tempVar2 = fInInit;
+                fInInit = tempVar2;
+            }
+            // Always passes true so the base class does not open a second native instance.
+            base._VCL_InitializeDefaults(FormInitSection, true);
+            return;
+        }
+
+        /// <summary>
+        /// The counter is raised so that MakeVCLInstance is a no-op during construction; on failure
+        /// the finally block disposes the base.
+        /// </summary>
+        public TimeLabelElement( System.ComponentModel.IComponent root, bool FormInitSection, bool unused) :
+            base( root, FormInitSection, false )
+        {
+            bool __snapshotFlag003 = false;
+            try
+            {
+                m_InUpdate = m_InUpdate + 1;
+                byte tempVar4;
+                if( root != null )
+                    tempVar4 = 1;
+                else
+                    tempVar4 = 0;
+                _VCL_InitializeDefaults( tempVar4 != 0, true);
+                m_InUpdate = m_InUpdate - 1;
+                __snapshotFlag003 = true;
+            }
+            finally
+            {
+                if( __snapshotFlag003 == false )
+                    base.Dispose(true);
+            }
+            return;
+        }
+
+        /// <summary>
+        /// This overload opens the native instance; a non-null root turns on form-initialisation.
+        /// </summary>
+        public TimeLabelElement( System.ComponentModel.IComponent root, bool FormInitSection) :
+            base( root, FormInitSection, false )
+        {
+            bool __snapshotFlag005 = false;
+            try
+            {
+                m_InUpdate = m_InUpdate + 1;
+                byte tempVar6;
+                if( root != null )
+                    tempVar6 = 1;
+                else
+                    tempVar6 = 0;
+                _VCL_InitializeDefaults( tempVar6 != 0, false);
+                m_InUpdate = m_InUpdate - 1;
+                __snapshotFlag005 = true;
+            }
+            finally
+            {
+                if( __snapshotFlag005 == false )
+                    base.Dispose(true);
+            }
+            return;
+        }
+
+        /// <summary>
+        /// No update counter is used here, and the caller's FormInitSection is passed straight
+        /// through.
+        /// </summary>
+        public TimeLabelElement( bool FormInitSection) :
+            base( FormInitSection )
+        {
+            bool __snapshotFlag008 = false;
+            try
+            {
+                _VCL_InitializeDefaults( FormInitSection, false);
+                __snapshotFlag008 = true;
+            }
+            finally
+            {
+                if( __snapshotFlag008 == false )
+                    base.Dispose(true);
+            }
+            return;
+        }
+
+        public TimeLabelElement( System.ComponentModel.IComponent root) :
+            base( root )
+        {
+            bool __snapshotFlag010 = false;
+            try
+            {
+                m_InUpdate = m_InUpdate + 1;
+                byte tempVar11;
+                if( root != null )
+                    tempVar11 = 1;
+                else
+                    tempVar11 = 0;
+                _VCL_InitializeDefaults( tempVar11 != 0, false);
+                m_InUpdate = m_InUpdate - 1;
+                __snapshotFlag010 = true;
+            }
+            finally
+            {
+                if( __snapshotFlag010 == false )
+                    base.Dispose(true);
+            }
+            return;
+        }
+
+        /// <summary>
+        /// The int argument is ignored; 100 is passed to the base, and the instance is treated as
+        /// already open.
+        /// </summary>
+        public TimeLabelElement( int unused) :
+            base( 100 )
+        {
+            bool __snapshotFlag013 = false;
+            try
+            {
+                _VCL_InitializeDefaults( false, true);
+                __snapshotFlag013 = true;
+            }
+            finally
+            {
+                if( __snapshotFlag013 == false )
+                    base.Dispose(true);
+            }
+            return;
+        }
+
+        public TimeLabelElement() :
+            base( 100 )
+        {
+            bool __snapshotFlag015 = false;
+            try
+            {
+                _VCL_InitializeDefaults( false, false);
+                __snapshotFlag015 = true;
+            }
+            finally
+            {
+                if( __snapshotFlag015 == false )
+                    base.Dispose(true);
+            }
+            return;
+        }
+    }
+}
