@@ -356,6 +356,16 @@ public double Angle
 [Editor( typeof(Ixvotix.Design.UserLabBasic.LocalPropertyEditor), typeof(UITypeEditor) )]
 public TextStretchMode StretchMode
 {
+  get
+  {
+		if( __VCL_TMP_Storage__ != null )
+			return __VCL_TMP_Storage__.StretchMode.Get();
+
+	  if( Get_Own_Handle() != 0 )
+		  return (TextStretchMode) Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "StretchMode" );
+
+    return default(TextStretchMode);
+  }
   set
   {
 	  // This follows the same buffering rule as Angle. The enum goes to the native side as its int
