@@ -10,9 +10,9 @@ namespace OpenWire.Proxy
 	{
 		static readonly HashSet<Pin> s_Registered = new HashSet<Pin>();
 
-		public static void OWPinRegister( Pin pin ) { lock( s_Registered ) s_Registered.Add( pin ); }
-		public static void OWPinDeleted( Pin pin ) { lock( s_Registered ) s_Registered.Remove( pin ); }
-		public static bool IsRegistered( Pin pin ) { lock( s_Registered ) return s_Registered.Contains( pin ); }
+		public static void OWPinRegister( Pin pin ) { s_Registered.Add( pin ); }
+		public static void OWPinDeleted( Pin pin ) { s_Registered.Remove( pin ); }
+		public static bool IsRegistered( Pin pin ) { return s_Registered.Contains( pin ); }
 	}
 
 	public class SinkPin : Pin
