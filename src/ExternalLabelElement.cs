@@ -52,8 +52,12 @@ namespace Ixvotix.UserLabBasic
             set
             {
                 // The setter does not keep the given pin. It builds a new SinkPin named InputPin
-                // from the value and registers that new pin.
+                // from the value and registers that new pin in place of the previous one, which
+                // is deleted and disposed.
+                OpenWire.Proxy.SinkPin prevPin = __m_VCL_InputPin;
                 __m_VCL_InputPin = new OpenWire.Proxy.SinkPin( this, "InputPin", value);
+                OpenWire.Proxy.Pin.OWPinDeleted(prevPin);
+                (prevPin as System.IDisposable)?.Dispose();
                 OpenWire.Proxy.Pin.OWPinRegister(InputPin);
                 return;
             }
@@ -97,7 +101,7 @@ namespace Ixvotix.UserLabBasic
 
         /// <summary>
         /// Creates and registers a fresh InputPin on every call, including repeat calls from
-        /// MakeVCLInstance, and replaces the field each time.
+        /// MakeVCLInstance; the pin it replaces is deleted and disposed first.
         /// </summary>
         protected void _VCL_InitializeDefaults( bool FormInitSection, bool Opened)
         {
@@ -120,6 +124,9 @@ namespace Ixvotix.UserLabBasic
             }
             // The pin is created after the native handle is read, and before the base setup, which
             // may register pins.
+            if( __m_VCL_InputPin != null )
+                OpenWire.Proxy.Pin.OWPinDeleted(InputPin);
+            (__m_VCL_InputPin as System.IDisposable)?.Dispose();
             __m_VCL_InputPin = new OpenWire.Proxy.SinkPin( this, "InputPin");
 OpenWire.Proxy.Pin.OWPinRegister(InputPin);
             base._VCL_InitializeDefaults(FormInitSection, true);

@@ -30,8 +30,15 @@ public OpenWire.Proxy.SinkPin InputPin
 {
 	get { return __m_VCL_InputPin; }
 	// The assigned pin is not stored directly. A new SinkPin is built around it and bound to this
-	// component, then registered.
-	set	{ __m_VCL_InputPin = new OpenWire.Proxy.SinkPin( this, "InputPin", value ); Pin.OWPinRegister( InputPin ); }
+	// component, then registered in place of the previous pin, which is deleted and disposed.
+	set
+	{
+		SinkPin prevPin = __m_VCL_InputPin;
+		__m_VCL_InputPin = new OpenWire.Proxy.SinkPin( this, "InputPin", value );
+		Pin.OWPinDeleted( prevPin );
+		(prevPin as IDisposable)?.Dispose();
+		Pin.OWPinRegister( InputPin );
+	}
 }
 
 public override void _VCL_RegisterPins()
@@ -89,7 +96,10 @@ protected void _VCL_InitializeDefaults( bool FormInitSection, bool Opened )
 	}
 
 	// The pin is rebuilt and registered on every initialization, so each native instance gets a
-	// registered InputPin.
+	// registered InputPin; the pin of an earlier initialization is deleted and disposed first.
+	if( __m_VCL_InputPin != null )
+		Pin.OWPinDeleted( InputPin );
+	(__m_VCL_InputPin as IDisposable)?.Dispose();
 	__m_VCL_InputPin = new OpenWire.Proxy.SinkPin( this, "InputPin" );
 	Pin.OWPinRegister( InputPin );
 
