@@ -59,14 +59,9 @@ namespace Ixvotix.UserLabBasic
             Ixvotix.UserLabBasic.Native.TULAnalogLabelElement._LoagVCLLibrary_();
             if( Opened == false )
             {
-                byte tempVar1;
                 // The last flag is false only at run time while a constructor is running; in
                 // design mode, or outside a constructor, it is always true.
-                if( ( m_FromDesignMode == false ) && ( m_InUpdate != 0 ) )
-                    tempVar1 = 0;
-                else
-                    tempVar1 = 1;
-                OpenVcl( "TULAnalogLabelElement", FormInitSection, tempVar1 != 0 );
+                OpenVcl( "TULAnalogLabelElement", FormInitSection, m_FromDesignMode || ( m_InUpdate == 0 ) );
             }
             if( this.Get_VCL_Handle() != 0 )
             {
@@ -93,14 +88,9 @@ namespace Ixvotix.UserLabBasic
             try
             {
                 m_InUpdate = m_InUpdate + 1;
-                byte tempVar4;
-                if( root != null )
-                    tempVar4 = 1;
-                else
-                    tempVar4 = 0;
                 // A non-null root counts as form-initialisation; Opened is true, so no native
                 // instance is opened here.
-                _VCL_InitializeDefaults( tempVar4 != 0, true);
+                _VCL_InitializeDefaults( root != null, true);
                 m_InUpdate = m_InUpdate - 1;
                 __snapshotFlag003 = true;
             }
@@ -122,12 +112,7 @@ namespace Ixvotix.UserLabBasic
             try
             {
                 m_InUpdate = m_InUpdate + 1;
-                byte tempVar6;
-                if( root != null )
-                    tempVar6 = 1;
-                else
-                    tempVar6 = 0;
-                _VCL_InitializeDefaults( tempVar6 != 0, false);
+                _VCL_InitializeDefaults( root != null, false);
                 m_InUpdate = m_InUpdate - 1;
                 __snapshotFlag005 = true;
             }
@@ -167,12 +152,7 @@ namespace Ixvotix.UserLabBasic
             try
             {
                 m_InUpdate = m_InUpdate + 1;
-                byte tempVar11;
-                if( root != null )
-                    tempVar11 = 1;
-                else
-                    tempVar11 = 0;
-                _VCL_InitializeDefaults( tempVar11 != 0, false);
+                _VCL_InitializeDefaults( root != null, false);
                 m_InUpdate = m_InUpdate - 1;
                 __snapshotFlag010 = true;
             }

@@ -31,8 +31,7 @@ namespace Ixvotix.UserLabBasic
         /// </summary>
         protected override int GetIntTextType()
         {
-            int tempVar1 = 1;
-            return tempVar1;
+            return 1;
         }
 
         /// <summary>
@@ -46,8 +45,7 @@ namespace Ixvotix.UserLabBasic
         {
             get
             {
-                OpenWire.Proxy.SinkPin tempVar2 = __m_VCL_InputPin;
-                return tempVar2;
+                return __m_VCL_InputPin;
             }
             set
             {
@@ -108,12 +106,7 @@ namespace Ixvotix.UserLabBasic
             Ixvotix.UserLabBasic.Native.TULExternalLabelElement._LoagVCLLibrary_();
             if( Opened == false )
             {
-                byte tempVar1;
-                if( ( m_FromDesignMode == false ) && ( m_InUpdate != 0 ) )
-                    tempVar1 = 0;
-                else
-                    tempVar1 = 1;
-                OpenVcl( "TULExternalLabelElement", FormInitSection, tempVar1 != 0 );
+                OpenVcl( "TULExternalLabelElement", FormInitSection, m_FromDesignMode || ( m_InUpdate == 0 ) );
             }
             if( this.Get_VCL_Handle() != 0 )
             {
@@ -128,7 +121,7 @@ namespace Ixvotix.UserLabBasic
                 OpenWire.Proxy.Pin.OWPinDeleted(InputPin);
             (__m_VCL_InputPin as System.IDisposable)?.Dispose();
             __m_VCL_InputPin = new OpenWire.Proxy.SinkPin( this, "InputPin");
-OpenWire.Proxy.Pin.OWPinRegister(InputPin);
+            OpenWire.Proxy.Pin.OWPinRegister(InputPin);
             base._VCL_InitializeDefaults(FormInitSection, true);
             return;
         }
@@ -144,12 +137,7 @@ OpenWire.Proxy.Pin.OWPinRegister(InputPin);
             try
             {
                 m_InUpdate = m_InUpdate + 1;
-                byte tempVar4;
-                if( root != null )
-                    tempVar4 = 1;
-                else
-                    tempVar4 = 0;
-                _VCL_InitializeDefaults( tempVar4 != 0, true);
+                _VCL_InitializeDefaults( root != null, true);
                 m_InUpdate = m_InUpdate - 1;
                 __snapshotFlag003 = true;
             }
@@ -168,12 +156,7 @@ OpenWire.Proxy.Pin.OWPinRegister(InputPin);
             try
             {
                 m_InUpdate = m_InUpdate + 1;
-                byte tempVar6;
-                if( root != null )
-                    tempVar6 = 1;
-                else
-                    tempVar6 = 0;
-                _VCL_InitializeDefaults( tempVar6 != 0, false);
+                _VCL_InitializeDefaults( root != null, false);
                 m_InUpdate = m_InUpdate - 1;
                 __snapshotFlag005 = true;
             }
@@ -212,12 +195,7 @@ OpenWire.Proxy.Pin.OWPinRegister(InputPin);
             try
             {
                 m_InUpdate = m_InUpdate + 1;
-                byte tempVar11;
-                if( root != null )
-                    tempVar11 = 1;
-                else
-                    tempVar11 = 0;
-                _VCL_InitializeDefaults( tempVar11 != 0, false);
+                _VCL_InitializeDefaults( root != null, false);
                 m_InUpdate = m_InUpdate - 1;
                 __snapshotFlag010 = true;
             }
@@ -276,11 +254,7 @@ OpenWire.Proxy.Pin.OWPinRegister(InputPin);
                 return;
             // The pin is unregistered from OpenWire before it is disposed.
             OpenWire.Proxy.Pin.OWPinDeleted(InputPin);
-            System.IDisposable disp001 = __m_VCL_InputPin as System.IDisposable;
-            if( disp001 != null ){
-                disp001.Dispose();
-                disp001 = null;
-            }
+            (__m_VCL_InputPin as System.IDisposable)?.Dispose();
             return;
         }
 

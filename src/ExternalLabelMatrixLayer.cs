@@ -55,14 +55,9 @@ namespace Ixvotix.UserLabBasic
             Ixvotix.UserLabBasic.Native.TULExternalLabelMatrixLayer._LoagVCLLibrary_();
             if( Opened == false )
             {
-                byte tempVar1;
                 // The open flag is false only for run-time construction while m_InUpdate is above
                 // zero.
-                if( ( m_FromDesignMode == false ) && ( m_InUpdate != 0 ) )
-                    tempVar1 = 0;
-                else
-                    tempVar1 = 1;
-                OpenVcl( "TULExternalLabelMatrixLayer", FormInitSection, tempVar1 != 0 );
+                OpenVcl( "TULExternalLabelMatrixLayer", FormInitSection, m_FromDesignMode || ( m_InUpdate == 0 ) );
             }
             if( this.Get_VCL_Handle() != 0 )
             {
@@ -84,12 +79,7 @@ namespace Ixvotix.UserLabBasic
             try
             {
                 m_InUpdate = m_InUpdate + 1;
-                byte tempVar4;
-                if( root != null )
-                    tempVar4 = 1;
-                else
-                    tempVar4 = 0;
-                _VCL_InitializeDefaults( tempVar4 != 0, true);
+                _VCL_InitializeDefaults( root != null, true);
                 m_InUpdate = m_InUpdate - 1;
                 __snapshotFlag003 = true;
             }
@@ -112,12 +102,7 @@ namespace Ixvotix.UserLabBasic
             try
             {
                 m_InUpdate = m_InUpdate + 1;
-                byte tempVar6;
-                if( root != null )
-                    tempVar6 = 1;
-                else
-                    tempVar6 = 0;
-                _VCL_InitializeDefaults( tempVar6 != 0, false);
+                _VCL_InitializeDefaults( root != null, false);
                 m_InUpdate = m_InUpdate - 1;
                 __snapshotFlag005 = true;
             }
@@ -156,12 +141,7 @@ namespace Ixvotix.UserLabBasic
             try
             {
                 m_InUpdate = m_InUpdate + 1;
-                byte tempVar11;
-                if( root != null )
-                    tempVar11 = 1;
-                else
-                    tempVar11 = 0;
-                _VCL_InitializeDefaults( tempVar11 != 0, false);
+                _VCL_InitializeDefaults( root != null, false);
                 m_InUpdate = m_InUpdate - 1;
                 __snapshotFlag010 = true;
             }
