@@ -65,10 +65,10 @@ namespace Ixvotix.UserLabBasic
             }
             if( this.Get_VCL_Handle() != 0 )
             {
-                bool tempVar2 = fInInit;
+                bool prevInInit = fInInit;
                 // Reads fInInit and writes the same value back, so the flag is unchanged when this
                 // block exits.
-                fInInit = tempVar2;
+                fInInit = prevInInit;
             }
             // The base call always gets true because the native instance is open or was opened
             // here; passing false would make the base class open it again.
@@ -84,7 +84,7 @@ namespace Ixvotix.UserLabBasic
         public AnalogLabelElement( System.ComponentModel.IComponent root, bool FormInitSection, bool unused) :
             base( root, FormInitSection, false )
         {
-            bool __snapshotFlag003 = false;
+            bool __InitDone = false;
             try
             {
                 m_InUpdate = m_InUpdate + 1;
@@ -92,11 +92,11 @@ namespace Ixvotix.UserLabBasic
                 // instance is opened here.
                 _VCL_InitializeDefaults( root != null, true);
                 m_InUpdate = m_InUpdate - 1;
-                __snapshotFlag003 = true;
+                __InitDone = true;
             }
             finally
             {
-                if( __snapshotFlag003 == false )
+                if( __InitDone == false )
                     base.Dispose(true);
             }
             return;
@@ -108,17 +108,17 @@ namespace Ixvotix.UserLabBasic
         public AnalogLabelElement( System.ComponentModel.IComponent root, bool FormInitSection) :
             base( root, FormInitSection, false )
         {
-            bool __snapshotFlag005 = false;
+            bool __InitDone = false;
             try
             {
                 m_InUpdate = m_InUpdate + 1;
                 _VCL_InitializeDefaults( root != null, false);
                 m_InUpdate = m_InUpdate - 1;
-                __snapshotFlag005 = true;
+                __InitDone = true;
             }
             finally
             {
-                if( __snapshotFlag005 == false )
+                if( __InitDone == false )
                     base.Dispose(true);
             }
             return;
@@ -131,15 +131,15 @@ namespace Ixvotix.UserLabBasic
         public AnalogLabelElement( bool FormInitSection) :
             base( FormInitSection )
         {
-            bool __snapshotFlag008 = false;
+            bool __InitDone = false;
             try
             {
                 _VCL_InitializeDefaults( FormInitSection, false);
-                __snapshotFlag008 = true;
+                __InitDone = true;
             }
             finally
             {
-                if( __snapshotFlag008 == false )
+                if( __InitDone == false )
                     base.Dispose(true);
             }
             return;
@@ -148,17 +148,17 @@ namespace Ixvotix.UserLabBasic
         public AnalogLabelElement( System.ComponentModel.IComponent root) :
             base( root )
         {
-            bool __snapshotFlag010 = false;
+            bool __InitDone = false;
             try
             {
                 m_InUpdate = m_InUpdate + 1;
                 _VCL_InitializeDefaults( root != null, false);
                 m_InUpdate = m_InUpdate - 1;
-                __snapshotFlag010 = true;
+                __InitDone = true;
             }
             finally
             {
-                if( __snapshotFlag010 == false )
+                if( __InitDone == false )
                     base.Dispose(true);
             }
             return;
@@ -171,15 +171,15 @@ namespace Ixvotix.UserLabBasic
         public AnalogLabelElement( int unused) :
             base( 100 )
         {
-            bool __snapshotFlag013 = false;
+            bool __InitDone = false;
             try
             {
                 _VCL_InitializeDefaults( false, true);
-                __snapshotFlag013 = true;
+                __InitDone = true;
             }
             finally
             {
-                if( __snapshotFlag013 == false )
+                if( __InitDone == false )
                     base.Dispose(true);
             }
             return;
@@ -191,15 +191,15 @@ namespace Ixvotix.UserLabBasic
         public AnalogLabelElement() :
             base( 100 )
         {
-            bool __snapshotFlag015 = false;
+            bool __InitDone = false;
             try
             {
                 _VCL_InitializeDefaults( false, false);
-                __snapshotFlag015 = true;
+                __InitDone = true;
             }
             finally
             {
-                if( __snapshotFlag015 == false )
+                if( __InitDone == false )
                     base.Dispose(true);
             }
             return;

@@ -110,10 +110,10 @@ namespace Ixvotix.UserLabBasic
             }
             if( this.Get_VCL_Handle() != 0 )
             {
-                bool tempVar2 = fInInit;
+                bool prevInInit = fInInit;
                 // Copies the native Caption into Text while fInInit is saved and then restored.
                 Text = Vcl.Native.Access.VCL_GetStringProperty( this.Get_VCL_Handle(), "Caption" );
-                fInInit = tempVar2;
+                fInInit = prevInInit;
             }
             // The pin is created after the native handle is read, and before the base setup, which
             // may register pins.
@@ -133,17 +133,17 @@ namespace Ixvotix.UserLabBasic
         public ExternalLabelElement( System.ComponentModel.IComponent root, bool FormInitSection, bool unused) :
             base( root, FormInitSection, false )
         {
-            bool __snapshotFlag003 = false;
+            bool __InitDone = false;
             try
             {
                 m_InUpdate = m_InUpdate + 1;
                 _VCL_InitializeDefaults( root != null, true);
                 m_InUpdate = m_InUpdate - 1;
-                __snapshotFlag003 = true;
+                __InitDone = true;
             }
             finally
             {
-                if( __snapshotFlag003 == false )
+                if( __InitDone == false )
                     base.Dispose(true);
             }
             return;
@@ -152,17 +152,17 @@ namespace Ixvotix.UserLabBasic
         public ExternalLabelElement( System.ComponentModel.IComponent root, bool FormInitSection) :
             base( root, FormInitSection, false )
         {
-            bool __snapshotFlag005 = false;
+            bool __InitDone = false;
             try
             {
                 m_InUpdate = m_InUpdate + 1;
                 _VCL_InitializeDefaults( root != null, false);
                 m_InUpdate = m_InUpdate - 1;
-                __snapshotFlag005 = true;
+                __InitDone = true;
             }
             finally
             {
-                if( __snapshotFlag005 == false )
+                if( __InitDone == false )
                     base.Dispose(true);
             }
             return;
@@ -174,15 +174,15 @@ namespace Ixvotix.UserLabBasic
         public ExternalLabelElement( bool FormInitSection) :
             base( FormInitSection )
         {
-            bool __snapshotFlag008 = false;
+            bool __InitDone = false;
             try
             {
                 _VCL_InitializeDefaults( FormInitSection, false);
-                __snapshotFlag008 = true;
+                __InitDone = true;
             }
             finally
             {
-                if( __snapshotFlag008 == false )
+                if( __InitDone == false )
                     base.Dispose(true);
             }
             return;
@@ -191,17 +191,17 @@ namespace Ixvotix.UserLabBasic
         public ExternalLabelElement( System.ComponentModel.IComponent root) :
             base( root )
         {
-            bool __snapshotFlag010 = false;
+            bool __InitDone = false;
             try
             {
                 m_InUpdate = m_InUpdate + 1;
                 _VCL_InitializeDefaults( root != null, false);
                 m_InUpdate = m_InUpdate - 1;
-                __snapshotFlag010 = true;
+                __InitDone = true;
             }
             finally
             {
-                if( __snapshotFlag010 == false )
+                if( __InitDone == false )
                     base.Dispose(true);
             }
             return;
@@ -214,15 +214,15 @@ namespace Ixvotix.UserLabBasic
         public ExternalLabelElement( int unused) :
             base( 100 )
         {
-            bool __snapshotFlag013 = false;
+            bool __InitDone = false;
             try
             {
                 _VCL_InitializeDefaults( false, true);
-                __snapshotFlag013 = true;
+                __InitDone = true;
             }
             finally
             {
-                if( __snapshotFlag013 == false )
+                if( __InitDone == false )
                     base.Dispose(true);
             }
             return;
@@ -231,15 +231,15 @@ namespace Ixvotix.UserLabBasic
         public ExternalLabelElement() :
             base( 100 )
         {
-            bool __snapshotFlag015 = false;
+            bool __InitDone = false;
             try
             {
                 _VCL_InitializeDefaults( false, false);
-                __snapshotFlag015 = true;
+                __InitDone = true;
             }
             finally
             {
-                if( __snapshotFlag015 == false )
+                if( __InitDone == false )
                     base.Dispose(true);
             }
             return;

@@ -61,8 +61,8 @@ namespace Ixvotix.UserLabBasic
             }
             if( this.Get_VCL_Handle() != 0 )
             {
-                bool tempVar2 = fInInit;
-                fInInit = tempVar2;
+                bool prevInInit = fInInit;
+                fInInit = prevInInit;
             }
             // Always passes true so the base class does not open a second native instance.
             base._VCL_InitializeDefaults(FormInitSection, true);
@@ -76,17 +76,17 @@ namespace Ixvotix.UserLabBasic
         public TimeLabelElement( System.ComponentModel.IComponent root, bool FormInitSection, bool unused) :
             base( root, FormInitSection, false )
         {
-            bool __snapshotFlag003 = false;
+            bool __InitDone = false;
             try
             {
                 m_InUpdate = m_InUpdate + 1;
                 _VCL_InitializeDefaults( root != null, true);
                 m_InUpdate = m_InUpdate - 1;
-                __snapshotFlag003 = true;
+                __InitDone = true;
             }
             finally
             {
-                if( __snapshotFlag003 == false )
+                if( __InitDone == false )
                     base.Dispose(true);
             }
             return;
@@ -98,17 +98,17 @@ namespace Ixvotix.UserLabBasic
         public TimeLabelElement( System.ComponentModel.IComponent root, bool FormInitSection) :
             base( root, FormInitSection, false )
         {
-            bool __snapshotFlag005 = false;
+            bool __InitDone = false;
             try
             {
                 m_InUpdate = m_InUpdate + 1;
                 _VCL_InitializeDefaults( root != null, false);
                 m_InUpdate = m_InUpdate - 1;
-                __snapshotFlag005 = true;
+                __InitDone = true;
             }
             finally
             {
-                if( __snapshotFlag005 == false )
+                if( __InitDone == false )
                     base.Dispose(true);
             }
             return;
@@ -121,15 +121,15 @@ namespace Ixvotix.UserLabBasic
         public TimeLabelElement( bool FormInitSection) :
             base( FormInitSection )
         {
-            bool __snapshotFlag008 = false;
+            bool __InitDone = false;
             try
             {
                 _VCL_InitializeDefaults( FormInitSection, false);
-                __snapshotFlag008 = true;
+                __InitDone = true;
             }
             finally
             {
-                if( __snapshotFlag008 == false )
+                if( __InitDone == false )
                     base.Dispose(true);
             }
             return;
@@ -138,17 +138,17 @@ namespace Ixvotix.UserLabBasic
         public TimeLabelElement( System.ComponentModel.IComponent root) :
             base( root )
         {
-            bool __snapshotFlag010 = false;
+            bool __InitDone = false;
             try
             {
                 m_InUpdate = m_InUpdate + 1;
                 _VCL_InitializeDefaults( root != null, false);
                 m_InUpdate = m_InUpdate - 1;
-                __snapshotFlag010 = true;
+                __InitDone = true;
             }
             finally
             {
-                if( __snapshotFlag010 == false )
+                if( __InitDone == false )
                     base.Dispose(true);
             }
             return;
@@ -161,15 +161,15 @@ namespace Ixvotix.UserLabBasic
         public TimeLabelElement( int unused) :
             base( 100 )
         {
-            bool __snapshotFlag013 = false;
+            bool __InitDone = false;
             try
             {
                 _VCL_InitializeDefaults( false, true);
-                __snapshotFlag013 = true;
+                __InitDone = true;
             }
             finally
             {
-                if( __snapshotFlag013 == false )
+                if( __InitDone == false )
                     base.Dispose(true);
             }
             return;
@@ -178,15 +178,15 @@ namespace Ixvotix.UserLabBasic
         public TimeLabelElement() :
             base( 100 )
         {
-            bool __snapshotFlag015 = false;
+            bool __InitDone = false;
             try
             {
                 _VCL_InitializeDefaults( false, false);
-                __snapshotFlag015 = true;
+                __InitDone = true;
             }
             finally
             {
-                if( __snapshotFlag015 == false )
+                if( __InitDone == false )
                     base.Dispose(true);
             }
             return;
