@@ -253,9 +253,9 @@ namespace Ixvotix.UserLabBasic
 			// Callers that pass Opened = true have already opened the native instance (derived
 			// classes do this), so it is not opened again.
 			if(!Opened)
-				OpenVcl( "TULImage", FormInitSection, !( !m_FromDesignMode && ( m_InUpdate != 0 ) ) );
+				OpenVcl( "TULImage", FormInitSection, m_FromDesignMode || ( m_InUpdate == 0 ) );
 			
-			if( Get_VCL_Handle() != (IntPtr)0 )
+			if( Get_VCL_Handle() != IntPtr.Zero )
 			{
 				// Assigning Size may change fInInit, so the flag is saved and restored around it.
 				// The default size is 240 by 200.
@@ -273,7 +273,7 @@ namespace Ixvotix.UserLabBasic
 			base._VCL_InitializeDefaults( FormInitSection, true );
 		}
 		
-		public Image( IComponent root, [ MarshalAs(UnmanagedType.U1) ] bool FormInitSection, [ MarshalAs(UnmanagedType.U1) ] bool __unnamed002 ) : 
+		public Image( IComponent root, [ MarshalAs(UnmanagedType.U1) ] bool FormInitSection, [ MarshalAs(UnmanagedType.U1) ] bool AOwnHandleAllocated ) : 
 				base( root, FormInitSection, false )
 		{
 			// If initialisation throws, the finally block disposes the partly built control before

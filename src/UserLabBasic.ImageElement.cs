@@ -84,9 +84,9 @@ namespace Ixvotix.UserLabBasic
 			TULImageElement._LoagVCLLibrary_();
 
 			if(!Opened)
-				OpenVcl( "TULImageElement", FormInitSection, !( !m_FromDesignMode && ( m_InUpdate != 0 ) ) );
+				OpenVcl( "TULImageElement", FormInitSection, m_FromDesignMode || ( m_InUpdate == 0 ) );
 			
-			if( Get_VCL_Handle() != (IntPtr)0 )
+			if( Get_VCL_Handle() != IntPtr.Zero )
 			{
 				bool Local__Temp_fInInit = fInInit;
 				fInInit = Local__Temp_fInInit;
@@ -103,7 +103,7 @@ namespace Ixvotix.UserLabBasic
 			base._VCL_InitializeDefaults( FormInitSection, true );
 		}
 		
-		public ImageElement( IComponent root, [ MarshalAs(UnmanagedType.U1) ] bool FormInitSection, [ MarshalAs(UnmanagedType.U1) ] bool __unnamed002 ) : 
+		public ImageElement( IComponent root, [ MarshalAs(UnmanagedType.U1) ] bool FormInitSection, [ MarshalAs(UnmanagedType.U1) ] bool AOwnHandleAllocated ) : 
 				base( root, FormInitSection, false )
 		{
 			bool Constructed = false;

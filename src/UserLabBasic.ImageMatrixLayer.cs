@@ -46,9 +46,9 @@ namespace Ixvotix.UserLabBasic
 			TULImageMatrixLayer._LoagVCLLibrary_();
 
 			if(!Opened)
-				OpenVcl( "TULImageMatrixLayer", FormInitSection, !( !m_FromDesignMode && ( m_InUpdate != 0 ) ) );
+				OpenVcl( "TULImageMatrixLayer", FormInitSection, m_FromDesignMode || ( m_InUpdate == 0 ) );
 			
-			if( Get_VCL_Handle() != (IntPtr)0 )
+			if( Get_VCL_Handle() != IntPtr.Zero )
 			{
 				// fInInit is saved and restored with no change in between, so this block has no
 				// effect.
@@ -59,7 +59,7 @@ namespace Ixvotix.UserLabBasic
 			base._VCL_InitializeDefaults( FormInitSection, true );
 		}
 		
-		public ImageMatrixLayer( IComponent root, [ MarshalAs(UnmanagedType.U1) ] bool FormInitSection, [ MarshalAs(UnmanagedType.U1) ] bool __unnamed002 ) : 
+		public ImageMatrixLayer( IComponent root, [ MarshalAs(UnmanagedType.U1) ] bool FormInitSection, [ MarshalAs(UnmanagedType.U1) ] bool AOwnHandleAllocated ) : 
 				base( root, FormInitSection, false )
 		{
 			bool Constructed = false;
