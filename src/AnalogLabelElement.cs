@@ -56,7 +56,7 @@ namespace Ixvotix.UserLabBasic
         {
             // The native library is loaded before OpenVcl, so the class name passed to OpenVcl can
             // be resolved.
-            Ixvotix.UserLabBasic.Native.TULAnalogLabelElement._LoagVCLLibrary_();
+            Ixvotix.UserLabBasic.Native.TULAnalogLabelElement._LoadVCLLibrary_();
             if( Opened == false )
             {
                 // The last flag is false only at run time while a constructor is running; in

@@ -103,7 +103,7 @@ namespace Ixvotix.UserLabBasic
         /// </summary>
         protected void _VCL_InitializeDefaults( bool FormInitSection, bool Opened)
         {
-            Ixvotix.UserLabBasic.Native.TULExternalLabelElement._LoagVCLLibrary_();
+            Ixvotix.UserLabBasic.Native.TULExternalLabelElement._LoadVCLLibrary_();
             if( Opened == false )
             {
                 OpenVcl( "TULExternalLabelElement", FormInitSection, m_FromDesignMode || ( m_InUpdate == 0 ) );

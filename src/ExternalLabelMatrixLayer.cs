@@ -52,7 +52,7 @@ namespace Ixvotix.UserLabBasic
         /// </summary>
         protected void _VCL_InitializeDefaults( bool FormInitSection, bool Opened)
         {
-            Ixvotix.UserLabBasic.Native.TULExternalLabelMatrixLayer._LoagVCLLibrary_();
+            Ixvotix.UserLabBasic.Native.TULExternalLabelMatrixLayer._LoadVCLLibrary_();
             if( Opened == false )
             {
                 // The open flag is false only for run-time construction while m_InUpdate is above

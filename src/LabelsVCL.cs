@@ -80,7 +80,7 @@ public override void MakeVCLInstance( bool FromAddRange = false )
 protected void _VCL_InitializeDefaults( bool FormInitSection, bool Opened )
 {
 	// The native library must be loaded before OpenVcl can create the "TULLabel" instance.
-	Native.TULLabel._LoagVCLLibrary_();
+	Native.TULLabel._LoadVCLLibrary_();
 	// Opened is true when the caller already owns a handle, and then no new native instance is
 	// opened.
 	if( !Opened )
@@ -590,7 +590,7 @@ protected void _VCL_InitializeDefaults( bool FormInitSection, bool Opened )
 {
 	// The layer variant loads its own native library and opens "TULLabelLayer". It then passes
 	// Opened as true so Label does not open "TULLabel" as well.
-	Native.TULLabelLayer._LoagVCLLibrary_();
+	Native.TULLabelLayer._LoadVCLLibrary_();
 	if( !Opened )
 		base.OpenVcl( "TULLabelLayer", FormInitSection, m_FromDesignMode || (m_InUpdate == 0));
 

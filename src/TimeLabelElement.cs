@@ -52,7 +52,7 @@ namespace Ixvotix.UserLabBasic
         /// </summary>
         protected void _VCL_InitializeDefaults( bool FormInitSection, bool Opened)
         {
-            Ixvotix.UserLabBasic.Native.TULTimeLabelElement._LoagVCLLibrary_();
+            Ixvotix.UserLabBasic.Native.TULTimeLabelElement._LoadVCLLibrary_();
             if( Opened == false )
             {
                 // The open flag is false only for a run-time construction that is still in

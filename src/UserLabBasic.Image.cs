@@ -248,7 +248,7 @@ namespace Ixvotix.UserLabBasic
 		protected void _VCL_InitializeDefaults( [ MarshalAs(UnmanagedType.U1) ] bool FormInitSection, [ MarshalAs(UnmanagedType.U1) ] bool Opened )
 		{
 			// The native library is loaded before OpenVcl names the "TULImage" class.
-			TULImage._LoagVCLLibrary_();
+			TULImage._LoadVCLLibrary_();
 
 			// Callers that pass Opened = true have already opened the native instance (derived
 			// classes do this), so it is not opened again.

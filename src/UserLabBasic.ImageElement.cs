@@ -81,7 +81,7 @@ namespace Ixvotix.UserLabBasic
 		/// </summary>
 		protected void _VCL_InitializeDefaults( [ MarshalAs(UnmanagedType.U1) ] bool FormInitSection, [ MarshalAs(UnmanagedType.U1) ] bool Opened )
 		{
-			TULImageElement._LoagVCLLibrary_();
+			TULImageElement._LoadVCLLibrary_();
 
 			if(!Opened)
 				OpenVcl( "TULImageElement", FormInitSection, m_FromDesignMode || ( m_InUpdate == 0 ) );

@@ -43,7 +43,7 @@ namespace Ixvotix.UserLabBasic
 		/// </summary>
 		protected void _VCL_InitializeDefaults( [ MarshalAs(UnmanagedType.U1) ] bool FormInitSection, [ MarshalAs(UnmanagedType.U1) ] bool Opened )
 		{
-			TULImageMatrixLayer._LoagVCLLibrary_();
+			TULImageMatrixLayer._LoadVCLLibrary_();
 
 			if(!Opened)
 				OpenVcl( "TULImageMatrixLayer", FormInitSection, m_FromDesignMode || ( m_InUpdate == 0 ) );
